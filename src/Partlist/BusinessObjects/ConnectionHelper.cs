@@ -4,7 +4,7 @@ using DevExpress.Xpo.DB;
 
 namespace PartExample.Module.BusinessObjects.Partlist {
     public static class ConnectionHelper {
-        public const string ConnectionString = @"XpoProvider=MSSqlServer;data source=192.168.202.2;user id=sa;password=<DB_PASSWORD>;initial catalog=Partlist;Persist Security Info=true";
+        public static readonly string ConnectionString = Environment.GetEnvironmentVariable("PARTLIST_CONNECTION") ?? @"XpoProvider=MSSqlServer;data source=192.168.202.2;user id=sa;password=<DB_PASSWORD>;initial catalog=Partlist;Persist Security Info=true";
         public static void Connect(AutoCreateOption autoCreateOption) {
             DevExpress.Xpo.XpoDefault.DataLayer = DevExpress.Xpo.XpoDefault.GetDataLayer(ConnectionString, autoCreateOption);
             DevExpress.Xpo.XpoDefault.Session = null;
